@@ -122,6 +122,8 @@ public class CoffeeCharacterManager : MonoBehaviour {
 	}
 	
 	public void CharControll(){
+		// When the 2 s move ends, iTween calls charFeature on this object by name to bring the
+		// next customer.
 		iTween.MoveTo(GameObject.Find(oChar),iTween.Hash("x",7,"time",2,"oncomplete", "charFeature", "oncompletetarget", gameObject));
 	}
 	
