@@ -425,8 +425,7 @@ public class CoffeeMaker : MonoBehaviour
 		// Coins added by the video callback show up here within a second, because the callback
 		// itself does not touch any text.
 		GameObject.Find("coinCounter").GetComponent<tk2dTextMesh>().text = PlayerPrefs.GetInt(GameManager.Instance.coins).ToString();
-		// The machine and the coffee seed accept clicks only while demoCup sits at local x below
-		// -3.
+		// The machine and both seeds accept clicks only while demoCup sits at local x below -3.
 		if(GameObject.Find("demoCup").transform.localPosition.x < -3f)
 		{
 			GameObject.Find("machineBtn").GetComponent<BoxCollider>().enabled = true;
@@ -437,7 +436,7 @@ public class CoffeeMaker : MonoBehaviour
 		{
 			GameObject.Find("machineBtn").GetComponent<BoxCollider>().enabled = false;
 			GameObject.Find("coffeSeed").GetComponent<BoxCollider>().enabled = false;
-			GameObject.Find("cardmomSeed").GetComponent<BoxCollider>().enabled = true;
+			GameObject.Find("cardmomSeed").GetComponent<BoxCollider>().enabled = false;
 		}
 		EnableDisableBowl();
 	}
@@ -467,7 +466,7 @@ public class CoffeeMaker : MonoBehaviour
 		}
 	}//method to enable and disable the Ice cream on Bowl
     /// <summary>
-    /// Reads the counter before incrementing it, so a value of 0 or 5 hides no heart.
+    /// Reads the counter before incrementing it, so a value of 0 hides no heart and 5 hides the last.
     /// </summary>
     public void heartCount()
     {
@@ -487,7 +486,7 @@ public class CoffeeMaker : MonoBehaviour
         {
             GameObject.Find("heart4").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         }
-        if (GameManager.Instance.coffeeHeart == 6)
+        if (GameManager.Instance.coffeeHeart == 5)
         {
             GameObject.Find("heart5").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         }

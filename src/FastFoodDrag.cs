@@ -127,10 +127,12 @@ public class FastFoodDrag : MonoBehaviour
 																						gameObject.transform.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																				
 																						// Destroy takes effect at the end of the frame, so
-																						// the rest of this method still runs. After that
-																						// frame the item can no longer be dragged, and
-																						// OnMouseUp no longer returns it to oldPos.
+																						// the rest of this method still runs. Later frames
+																						// of this drag no longer judge the emptied item;
+																						// attachDrag sends it back to oldPos and makes it
+																						// draggable again after 1 s.
 																						Destroy (gameObject.transform.GetComponent<FastFoodDrag> ());
+																						FindObjectOfType<FastFoodMaker> ().attachDrag (gameObject);
 																						gameObject.transform.GetChild (0).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																						gameObject.transform.GetChild (1).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																						gameObject.transform.GetChild (2).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
@@ -267,6 +269,7 @@ public class FastFoodDrag : MonoBehaviour
 																								gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																				
 																								Destroy (gameObject.transform.GetComponent<FastFoodDrag> ());
+																								FindObjectOfType<FastFoodMaker> ().attachDrag (gameObject);
 
 																								if (GameObject.Find (FindObjectOfType<FastFoodCharacterManager> ().oChar).transform.GetChild (1).transform.GetChild (0).GetComponent<tk2dSprite> ().color.a <= 0f) {
 
@@ -382,6 +385,7 @@ public class FastFoodDrag : MonoBehaviour
 
 
 																		Destroy (gameObject.transform.GetComponent<FastFoodDrag> ());
+																		FindObjectOfType<FastFoodMaker> ().attachDrag (gameObject);
 																		gameObject.transform.GetChild (0).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																		gameObject.transform.GetChild (1).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																		gameObject.transform.GetChild (2).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
@@ -464,6 +468,7 @@ public class FastFoodDrag : MonoBehaviour
 				
 
 																		Destroy (gameObject.transform.GetComponent<FastFoodDrag> ());
+																		FindObjectOfType<FastFoodMaker> ().attachDrag (gameObject);
 																		gameObject.transform.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 
 																		if (GameObject.Find (FindObjectOfType<FastFoodCharacterManager> ().oChar).transform.GetChild (1).transform.GetChild (0).GetComponent<tk2dSprite> ().color.a <= 0f) {

@@ -293,6 +293,19 @@ public class FastFoodMaker : MonoBehaviour {
     GameManager.Instance.foodheart++;
     f1 = true;
   }
+  /// <summary>
+  /// Called on a right serve of the burger or hot dog, which removed the item's drag: the item goes
+  /// back to its old position and can be dragged again after 1 s, as after a wrong serve.
+  /// </summary>
+  public void attachDrag(GameObject item) {
+    item.transform.position = GameManager.Instance.oldPos;
+    StartCoroutine(waitforDrag(item));
+  }
+
+  IEnumerator waitforDrag(GameObject item) {
+    yield return new WaitForSeconds(1f);
+    item.AddComponent<FastFoodDrag>();
+  }
   void Reward() {
     // Grants 50 coins from the ad callback. The callback's result argument is not checked, so the
     // coins are added whenever the callback runs. The on-screen coin text catches up on the next

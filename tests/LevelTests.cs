@@ -11,17 +11,23 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void CoffeeIsBrewedToOrderAndPaid()
+	public void CoffeeAndGreenTeaAreBrewedToOrderAndPaid()
 	{
-		Run("load coffee", "wait 1.6");
-		Assert.Equal("1/20", Text("customerText"));
-		Assert.Equal(1.088f, Position(Script<CoffeeCharacterManager>().oChar).x, 3);
-		BrewAndServeCoffee();
-		Assert.Equal(1, Alpha("coin"));
-		Run("tap coin", "wait 3.6");
-		Assert.Equal(100, Coins);
-		Assert.Equal("100", Text("coinText"));
-		Assert.Equal("2/20", Text("customerText"));
+		foreach (string seed in new[] { "coffee-seed", "cardamom-seed" })
+		{
+			do
+				Run("load coffee");
+			while (Script<CoffeeCharacterManager>().oCoffee != seed);
+			Run("wait 1.6");
+			Assert.Equal("1/20", Text("customerText"));
+			Assert.Equal(1.088f, Position(Script<CoffeeCharacterManager>().oChar).x, 3);
+			BrewAndServeCoffee();
+			Assert.Equal(1, Alpha("coin"));
+			Run("tap coin", "wait 3.6");
+			Assert.Equal("2/20", Text("customerText"));
+		}
+		Assert.Equal(200, Coins);
+		Assert.Equal("200", Text("coinText"));
 	}
 
 	[Fact]
@@ -35,12 +41,21 @@ public class LevelTests : Play
 		}
 		Assert.Equal(10, Position("D_bg").y);
 		Run("drag demoCup 1.7 1.1", "wait 1.1");
+		Assert.Equal(0, Alpha("heart5"));
 		Assert.Equal(0, Position("D_bg").y);
 		Assert.Equal(0, Time.timeScale);
 		Run("tap restart", "wait 1.6");
 		Assert.Equal(10, Position("D_bg").y);
 		Assert.Equal(1, Alpha("heart1"));
 		Assert.Equal("1", Text("timerText"));
+	}
+
+	[Fact]
+	public void SeedsCannotBeTappedWithNoCupInTheMachine()
+	{
+		Run("load coffee", "wait 1.1", "tap cardmomSeed", "tap coffeSeed", "wait 1");
+		Assert.Contains("The tap on cardmomSeed missed", output.ToString());
+		Assert.Equal("coffee-mechine-off", GameObject.Find("machineBtn").GetComponent<tk2dSprite>().CurrentSprite.name);
 	}
 
 	[Fact]
@@ -84,8 +99,9 @@ public class LevelTests : Play
 		CookAndServe(false);
 		Assert.Equal("2/20", Text("customerText"));
 		CookAndServe(true);
-		Assert.Equal(200, Coins);
 		Assert.Equal("3/20", Text("customerText"));
+		CookAndServe(false);
+		Assert.Equal(300, Coins);
 	}
 
 	[Fact]
@@ -136,5 +152,18 @@ public class LevelTests : Play
 		Run("wait 1.1");
 		Assert.Equal(0, Position("D_bg").y);
 		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void ARightBowlWithAWrongScoopIsAMiss()
+	{
+		do
+			Run("load icecream");
+		while (Script<IcecreamCharacterManager>().oGlass.Length > "bowl-1".Length);
+		IcecreamCharacterManager order = Script<IcecreamCharacterManager>();
+		Run("wait 1.6");
+		Scoop(order.oIceCream == "vanilla-scoop" ? "chocolate" : "vanilla", order.oGlass[5]);
+		Assert.Equal(0, Alpha("coinBtn"));
+		Assert.Equal(0, Alpha("heart1"));
 	}
 }

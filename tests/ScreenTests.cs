@@ -55,6 +55,17 @@ public class ScreenTests : Play
 	}
 
 	[Fact]
+	public void ThePlayerSaysWhatItCannotDoAndGoesOn()
+	{
+		Run("fly", "tap nowhere", "tap title", "load nowhere", "tap play");
+		Assert.Contains("Error: unknown command fly", output.ToString());
+		Assert.Contains("Error: no object nowhere", output.ToString());
+		Assert.Contains("The tap on title missed", output.ToString());
+		Assert.Contains("Error: Scene 'nowhere' is not in the build", output.ToString());
+		Assert.Equal(1, Application.loadedLevel);
+	}
+
+	[Fact]
 	public void EscapeGoesOneSceneBack()
 	{
 		foreach (string scene in new[] { "selection", "coffee", "fastfood", "icecream", "last" })
