@@ -115,6 +115,11 @@ public class CoffeeDrag : MonoBehaviour
 									GameObject.Find("s_thanks").GetComponent<AudioSource>().Play ();
 									
 									
+									// Ends the drag so later frames do not judge the emptied cup; the cup goes
+									// back to oldPos and can be dragged again after 0.5 s.
+									Destroy(gameObject.GetComponent<CoffeeDrag>());
+									gameObject.transform.position = GameManager.Instance.oldPos;
+									FindObjectOfType<CoffeeMaker>().attachDrag();
 									FindObjectOfType<CoffeeCharacterManager>().CharControll();
 								}
 							}

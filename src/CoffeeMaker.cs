@@ -302,12 +302,12 @@ public class CoffeeMaker : MonoBehaviour
 		StartCoroutine(waitforDrag());
 	}
 	/// <summary>
-	/// The 0.5 s delay comes before IcecreamDrag is added to demoCup.
+	/// The 0.5 s delay comes before CoffeeDrag is added to demoCup.
 	/// </summary>
 	IEnumerator waitforDrag()
 	{
 		yield return new WaitForSeconds(0.5f);
-		GameObject.Find("demoCup").AddComponent<IcecreamDrag>();
+		GameObject.Find("demoCup").AddComponent<CoffeeDrag>();
 	}
 	void restart()
 	{

@@ -547,6 +547,10 @@ public class FastFoodDrag : MonoBehaviour
 												// customer's order holder. The food bubble is left
 												// as it is.
 												GameObject.Find (FindObjectOfType<FastFoodCharacterManager> ().oChar).transform.GetChild (1).GetChild (1).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+												// As for the burger: later frames of this drag no
+												// longer judge the emptied glass.
+												Destroy (gameObject.transform.GetComponent<FastFoodDrag> ());
+												FindObjectOfType<FastFoodMaker> ().attachDrag (gameObject);
 
 												// Gives the coin only if the food bubble is already
 												// hidden too. Serving food and drink in either order
@@ -587,6 +591,8 @@ public class FastFoodDrag : MonoBehaviour
 										if (gameObject.transform.GetChild (0).GetComponent<tk2dSprite> ().CurrentSprite.name == FindObjectOfType<FastFoodCharacterManager> ().oDrink) {
 												gameObject.transform.GetChild (0).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 												GameObject.Find (FindObjectOfType<FastFoodCharacterManager> ().oChar).transform.GetChild (1).GetChild (1).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+												Destroy (gameObject.transform.GetComponent<FastFoodDrag> ());
+												FindObjectOfType<FastFoodMaker> ().attachDrag (gameObject);
 
 												if (GameObject.Find (FindObjectOfType<FastFoodCharacterManager> ().oChar).transform.GetChild (1).transform.GetChild (0).GetComponent<tk2dSprite> ().color.a <= 0f) {
 

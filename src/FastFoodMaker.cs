@@ -294,8 +294,8 @@ public class FastFoodMaker : MonoBehaviour {
     f1 = true;
   }
   /// <summary>
-  /// Called on a right serve of the burger or hot dog, which removed the item's drag: the item goes
-  /// back to its old position and can be dragged again after 1 s, as after a wrong serve.
+  /// Called on a right serve of the burger, hot dog or drink, which removed the item's drag: the
+  /// item goes back to its old position and can be dragged again after 1 s, as after a wrong serve.
   /// </summary>
   public void attachDrag(GameObject item) {
     item.transform.position = GameManager.Instance.oldPos;

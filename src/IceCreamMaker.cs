@@ -328,6 +328,10 @@ public class IceCreamMaker : MonoBehaviour
     void earnCoin()
     {
         print("restrat");
+        AdsHandler.PlayUnityVideoAd(delegate(bool result)
+        {
+            PlayerPrefs.SetInt(GameManager.Instance.coins, PlayerPrefs.GetInt(GameManager.Instance.coins) + 50);
+        });
     }
 
 }

@@ -7,7 +7,7 @@ public class LevelTests : Play
 	{
 		CoffeeCharacterManager order = Script<CoffeeCharacterManager>();
 		Run("drag demoCup -3 0", "wait 1.5", "tap " + (order.oCoffee == "coffee-seed" ? "coffeSeed" : "cardmomSeed"), "wait 0.6", "tap machineBtn", "wait 6.2");
-		Run("tap cream" + (4 - (order.oCream[10] - '0')), "tap " + order.oFruit + "Btn", "tap " + (order.oOther == "nut" ? "nutBtn" : "sprinkleBtn"), "tap cup" + order.oCup[4], "wait 0.3", "drag demoCup 1.7 1.1");
+		Run("tap cream" + (4 - (order.oCream[10] - '0')), "tap " + order.oFruit + "Btn", "tap " + (order.oOther == "nut" ? "nutBtn" : "sprinkleBtn"), "tap cup" + order.oCup[4], "wait 0.3", "drag demoCup 3 2");
 	}
 
 	[Fact]
@@ -21,13 +21,17 @@ public class LevelTests : Play
 			Run("wait 1.6");
 			Assert.Equal("1/20", Text("customerText"));
 			Assert.Equal(1.088f, Position(Script<CoffeeCharacterManager>().oChar).x, 3);
-			BrewAndServeCoffee();
-			Assert.Equal(1, Alpha("coin"));
-			Run("tap coin", "wait 3.6");
-			Assert.Equal("2/20", Text("customerText"));
+			for (int customer = 2; customer <= 3; customer++)
+			{
+				BrewAndServeCoffee();
+				Assert.Equal(1, Alpha("coin"));
+				Assert.Equal(0, GameManager.Instance.coffeeHeart);
+				Run("tap coin", "wait 3.6");
+				Assert.Equal(customer + "/20", Text("customerText"));
+			}
 		}
-		Assert.Equal(200, Coins);
-		Assert.Equal("200", Text("coinText"));
+		Assert.Equal(400, Coins);
+		Assert.Equal("400", Text("coinText"));
 	}
 
 	[Fact]
@@ -84,7 +88,7 @@ public class LevelTests : Play
 		else
 			Run("tap HotDog", "wait 4.1", "drag hotdog 0.6 0", "tap hotDogBun");
 		Run("tap red", "tap yellow", "tap " + (order.oburger.EndsWith("1") ? "onion" : "tomato"));
-		string[] serve = { "drag " + (burger ? "Zinger" : "Hotdog") + " 2.1 0.1", "drag " + glass + " 2.1 0.1" };
+		string[] serve = { "drag " + (burger ? "Zinger" : "Hotdog") + " 3 1", "drag " + glass + " 3 1" };
 		Run(serve[drinkFirst ? 1 : 0]);
 		Assert.Equal(0, Alpha("coin"));
 		Run(serve[drinkFirst ? 0 : 1]);
@@ -102,6 +106,7 @@ public class LevelTests : Play
 		Assert.Equal("3/20", Text("customerText"));
 		CookAndServe(false);
 		Assert.Equal(300, Coins);
+		Assert.Equal(1, Alpha("heart1"));
 	}
 
 	[Fact]

@@ -104,7 +104,7 @@ public class ScreenTests : Play
 			Run("tap rate", "tap more");
 		}
 		Assert.Equal(6, output.ToString().Split("Opening https").Length - 1);
-		Run("load coffee", "tap earnCoin", "load fastfood", "tap Reward");
-		Assert.Equal(100, Coins);
+		Run("load coffee", "tap earnCoin", "load fastfood", "tap Reward", "load icecream", "tap earnCoin");
+		Assert.Equal(150, Coins);
 	}
 }
