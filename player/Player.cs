@@ -47,8 +47,8 @@ public class Player
 			Tap(target);
 		else if (word[0] == "drag" && word.Length == 4)
 			Drag(target, Number(word[2]), Number(word[3]));
-		else if (word[0] == "key" && word.Length == 2 && Enum.TryParse(word[1], out key))
-			Engine.Frame(FrameTime, key);
+		else if (word[0] == "key" && (word.Length == 2 || word.Length == 3) && Enum.TryParse(word[1], out key))
+			Press(key, word.Length == 3 ? Number(word[2]) : FrameTime);
 		else if (word[0] == "wait" && word.Length == 2)
 			Frames((int)Math.Round(Number(word[1]) / FrameTime));
 		else if (word[0] == "load" && word.Length == 2)
@@ -75,6 +75,14 @@ public class Player
 	{
 		BoxCollider box = go.GetComponent<BoxCollider>();
 		return box == null || box.enabled;
+	}
+
+	/// <summary>Holds the key for that long, at least one frame, then lets go for a frame.</summary>
+	static void Press(KeyCode key, float seconds)
+	{
+		for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds / FrameTime)); i++)
+			Engine.Frame(FrameTime, key);
+		Frames(1);
 	}
 
 	/// <summary>A tk2d button sends its message to the scene's script object.</summary>

@@ -66,9 +66,9 @@ public class CoffeeCharacterManager : MonoBehaviour {
 		
 		oChar = charName[random];
 		
-		// Integer Random.Range excludes its upper bound, so these give 0 or 1 and the cup gives 0
-		// to 2.
-		indexCream = UnityEngine.Random.Range(0,2);
+		// Integer Random.Range excludes its upper bound, so the cream and the cup give 0 to 2 and
+		// the others 0 or 1.
+		indexCream = UnityEngine.Random.Range(0,3);
 		indexFruit = UnityEngine.Random.Range(0,2);
 		indexOther = UnityEngine.Random.Range(0,2);
 		indexCoffee =UnityEngine.Random.Range(0,2);
@@ -122,6 +122,8 @@ public class CoffeeCharacterManager : MonoBehaviour {
 	}
 	
 	public void CharControll(){
+		// The served customer's bar stops draining, so resetValue's refill stays.
+		GameObject.Find(oChar).transform.GetChild(2).GetChild(0).DOKill();
 		// When the 2 s move ends, iTween calls charFeature on this object by name to bring the
 		// next customer.
 		iTween.MoveTo(GameObject.Find(oChar),iTween.Hash("x",7,"time",2,"oncomplete", "charFeature", "oncompletetarget", gameObject));
@@ -171,7 +173,7 @@ public class CoffeeCharacterManager : MonoBehaviour {
 				GameObject.Find(oChar).transform.GetComponent<tk2dSprite>().SetSprite("c.3.3");
 			}
 			if(oChar == "char4"){
-				GameObject.Find(oChar).transform.GetComponent<tk2dSprite>().SetSprite("c.3.3");
+				GameObject.Find(oChar).transform.GetComponent<tk2dSprite>().SetSprite("c.4.3");
 			}
 		}
 		
@@ -186,7 +188,7 @@ public class CoffeeCharacterManager : MonoBehaviour {
 				GameObject.Find(oChar).transform.GetComponent<tk2dSprite>().SetSprite("c.3.2");
 			}
 			if(oChar == "char4"){
-				GameObject.Find(oChar).transform.GetComponent<tk2dSprite>().SetSprite("c.3.2");
+				GameObject.Find(oChar).transform.GetComponent<tk2dSprite>().SetSprite("c.4.2");
 			}
 		}
 		

@@ -87,11 +87,11 @@ public class CoffeeDrag : MonoBehaviour
 					print("L");
 				// The order matches when the cream, fruit and other layers (children 0 to 2) and
 				// the cup sprite equal the customer's wanted names and child 3 shows
-				// "coffee-in-cup" for a "coffee-seed" order. A "green-coffee-in-cup" for a
-				// "cardamom-seed" order only needs the cup sprite to match.
-				if(gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oCream && gameObject.transform.GetChild(1).GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oFruit &&  (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0 && gameObject.transform.GetChild(1).GetComponent<tk2dSprite>().color.a > 0 && gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oOther && gameObject.GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oCup && gameObject.transform.GetChild(3).GetComponent<tk2dSprite>().CurrentSprite.name == "coffee-in-cup" && FindObjectOfType<CoffeeCharacterManager>().oCoffee == "coffee-seed") || 
-				((gameObject.transform.GetChild(3).GetComponent<tk2dSprite>().CurrentSprite.name =="green-coffee-in-cup" &&  FindObjectOfType<CoffeeCharacterManager>().oCoffee=="cardamom-seed" && gameObject.transform.GetChild(3).GetComponent<tk2dSprite>().CurrentSprite.name == "coffee-in-cup" && FindObjectOfType<CoffeeCharacterManager>().oCoffee=="coffee-seed"))||
-				(gameObject.transform.GetChild(3).GetComponent<tk2dSprite>().CurrentSprite.name == "green-coffee-in-cup" &&  FindObjectOfType<CoffeeCharacterManager>().oCoffee=="cardamom-seed" && GameObject.Find("demoCup").GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oCup)){
+				// "coffee-in-cup" for a "coffee-seed" order or "green-coffee-in-cup" for a
+				// "cardamom-seed" order.
+				if(gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oCream && gameObject.transform.GetChild(1).GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oFruit &&  (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0 && gameObject.transform.GetChild(1).GetComponent<tk2dSprite>().color.a > 0 && gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oOther && gameObject.GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oCup) && (
+				(gameObject.transform.GetChild(3).GetComponent<tk2dSprite>().CurrentSprite.name == "coffee-in-cup" && FindObjectOfType<CoffeeCharacterManager>().oCoffee=="coffee-seed")||
+				(gameObject.transform.GetChild(3).GetComponent<tk2dSprite>().CurrentSprite.name == "green-coffee-in-cup" &&  FindObjectOfType<CoffeeCharacterManager>().oCoffee=="cardamom-seed" && GameObject.Find("demoCup").GetComponent<tk2dSprite>().CurrentSprite.name == FindObjectOfType<CoffeeCharacterManager>().oCup))){
 					
 					// A match pays only if all four layers are visible. If any is hidden, nothing
 					// happens on this frame, and neither coin nor heart is given.
@@ -161,5 +161,11 @@ public class CoffeeDrag : MonoBehaviour
 		if(gameObject.transform.name=="demoCup"){
 		}
 
+	}
+	
+	void OnDestroy()
+	{
+		// A drag ended by removing this component gets no OnMouseUp, so the cursor comes back here.
+		Cursor.visible = true;
 	}
 }

@@ -32,9 +32,9 @@ public class CoffeeMaker : MonoBehaviour
             CancelInvoke();
 
         }
-		// GetKey is true on every frame the key is held, and the previous build index must be a
-		// valid scene.
-		if (Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only in the first frame of a press, so a held key goes back one scene;
+		// the previous build index must be a valid scene.
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel-1);
 		}
@@ -319,7 +319,6 @@ public class CoffeeMaker : MonoBehaviour
 	}//restart
 	void more()
 	{
-		Time.timeScale=1;
 		Application.OpenURL("https://play.google.com/store/apps/dev?id=1234567890123456789");
         
 	}//more
@@ -327,7 +326,6 @@ public class CoffeeMaker : MonoBehaviour
 	{
 		Time.timeScale = 1;
         SceneManager.LoadScene("mainmenu");
-		AdsHandler.Instance.ShowChartbost();
 		AdsHandler.Instance.ShowChartbost();
 	}//home
 	void menu()

@@ -69,12 +69,14 @@ public class FastFoodCharacterManager : MonoBehaviour {
 			oburger = burgerName [indexBurger]; 
 		}
 		print ("reching ");
+		// The bar's last tween stops and the bar is refilled as the customer is chosen, so
+		// CheckTimer does not see it empty while the customer waits to come in.
+		GameObject.Find(charName[i]).transform.GetChild (2).transform.GetChild (0).DOKill ();
+		GameObject.Find(charName[i]).transform.GetChild (2).transform.GetChild (0).transform.localScale = new Vector2(1,1);
 
 		yield return new WaitForSeconds (1f);
 		GameObject.Find (charName [i]).transform.GetChild (1).transform.GetChild (0).GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
 		GameObject.Find (charName [i]).transform.GetChild (1).transform.GetChild (1).GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
-		// The bar is refilled before it starts shrinking.
-		GameObject.Find(charName[i]).transform.GetChild (2).transform.GetChild (0).transform.localScale = new Vector2(1,1);
 		GameObject.Find (charName [i]).transform.DOLocalMoveX (1.088f, 0.5f, false).SetEase(Ease.Linear);
 		// The patience bar shrinks linearly from 1 to 0 over 30 s. For example, it drops below 0.3
 		// after 21 s.
@@ -99,7 +101,7 @@ public class FastFoodCharacterManager : MonoBehaviour {
 				GameObject.Find (oChar).transform.GetComponent<tk2dSprite>().SetSprite ( "c.3.3");
 			}
 			if (oChar=="char4"){
-				GameObject.Find (oChar).transform.GetComponent<tk2dSprite>().SetSprite ( "c.3.3");
+				GameObject.Find (oChar).transform.GetComponent<tk2dSprite>().SetSprite ( "c.4.3");
 			}
 
 		}
@@ -114,7 +116,7 @@ public class FastFoodCharacterManager : MonoBehaviour {
 				GameObject.Find (oChar).transform.GetComponent<tk2dSprite>().SetSprite ("c.3.2") ;
 			}
 			if (oChar=="char4"){
-				GameObject.Find (oChar).transform.GetComponent<tk2dSprite>().SetSprite ("c.3.2") ;
+				GameObject.Find (oChar).transform.GetComponent<tk2dSprite>().SetSprite ("c.4.2") ;
 			}
 		}
 		// An empty bar sends the customer off, and the next one starts when that move completes.

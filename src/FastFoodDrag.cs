@@ -42,8 +42,8 @@ public class FastFoodDrag : MonoBehaviour
 			// of 0.5. Every later drag frame then places the object 0.5 to the right of the
 			// pointer.
 			offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-			// The cursor is hidden for the whole drag and shown again only in OnMouseUp. Any path
-			// that ends a drag without a mouse-up leaves it hidden.
+			// The cursor is hidden for the whole drag and shown again in OnMouseUp, or in OnDestroy
+			// when a serve or a miss ends the drag by removing this component.
 			Cursor.visible = false;
 
 			if (ActionDownEvent != null)
@@ -283,7 +283,7 @@ public class FastFoodDrag : MonoBehaviour
 																				
 																						} else {
 																								// The wrong-order branches for this burger clear
-																								// children 0 to 5 but do not clear child 6.
+																								// children 0 to 6.
 																								Destroy (gameObject.transform.GetComponent<FastFoodDrag> ());
 																								gameObject.transform.GetChild (0).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																								gameObject.transform.GetChild (1).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
@@ -291,6 +291,7 @@ public class FastFoodDrag : MonoBehaviour
 																								gameObject.transform.GetChild (3).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																								gameObject.transform.GetChild (4).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																								gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+																								gameObject.transform.GetChild (6).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 
 																								FindObjectOfType<FastFoodMaker> ().heart ();
 																						}
@@ -302,6 +303,7 @@ public class FastFoodDrag : MonoBehaviour
 																						gameObject.transform.GetChild (3).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																						gameObject.transform.GetChild (4).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																						gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+																						gameObject.transform.GetChild (6).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																						FindObjectOfType<FastFoodMaker> ().heart ();
 																				}
 																		} else {
@@ -312,6 +314,7 @@ public class FastFoodDrag : MonoBehaviour
 																				gameObject.transform.GetChild (3).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																				gameObject.transform.GetChild (4).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																				gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+																				gameObject.transform.GetChild (6).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																				FindObjectOfType<FastFoodMaker> ().heart ();
 																		}
 																} else {
@@ -322,6 +325,7 @@ public class FastFoodDrag : MonoBehaviour
 																		gameObject.transform.GetChild (3).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																		gameObject.transform.GetChild (4).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																		gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+																		gameObject.transform.GetChild (6).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																		FindObjectOfType<FastFoodMaker> ().heart ();
 																}
 														} else {
@@ -332,6 +336,7 @@ public class FastFoodDrag : MonoBehaviour
 																gameObject.transform.GetChild (3).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																gameObject.transform.GetChild (4).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+																gameObject.transform.GetChild (6).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 																FindObjectOfType<FastFoodMaker> ().heart ();
 														}
 												} else {
@@ -342,6 +347,7 @@ public class FastFoodDrag : MonoBehaviour
 														gameObject.transform.GetChild (3).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 														gameObject.transform.GetChild (4).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 														gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+														gameObject.transform.GetChild (6).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 														FindObjectOfType<FastFoodMaker> ().heart ();
 												}
 										} else {
@@ -352,6 +358,7 @@ public class FastFoodDrag : MonoBehaviour
 												gameObject.transform.GetChild (3).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 												gameObject.transform.GetChild (4).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 												gameObject.transform.GetChild (5).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
+												gameObject.transform.GetChild (6).GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 												FindObjectOfType<FastFoodMaker> ().heart ();
 										}
 								}
@@ -634,14 +641,15 @@ public class FastFoodDrag : MonoBehaviour
 							if (gameObject.transform.name == "meat_ball") {
 								print ("mmeat baall");
 								// The loose meatball is hidden and the layer on the burger is
-								// shown. Because this runs every drag frame, the sound is
-								// restarted on each frame the meatball stays in the box.
+								// shown. This runs every drag frame, so the sound starts only
+								// when it is not already playing.
 								gameObject.transform.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 								// Layers are found by global name. Each of "z_meatball", "h_red",
 								// "z_red", "h_yellow", "z_yellow", "h_hotdog" and "s_collide" must
 								// be unique in the scene.
 								GameObject.Find ("z_meatball").transform.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 1f);
-									GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
+									if (!GameObject.Find ("s_collide").GetComponent<AudioSource> ().isPlaying)
+										GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
 
 				
 							}
@@ -669,10 +677,12 @@ public class FastFoodDrag : MonoBehaviour
 										// it can be dropped again. Showing a layer that is already
 										// at alpha 1 changes nothing visible.
 										GameObject.Find ("h_red").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 1f);
-										GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
+										if (!GameObject.Find ("s_collide").GetComponent<AudioSource> ().isPlaying)
+											GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
 								} else if (FindObjectOfType<FastFoodCharacterManager> ().customerCounter % 2 != 0) {
 										GameObject.Find ("z_red").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 1f);
-									GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
+									if (!GameObject.Find ("s_collide").GetComponent<AudioSource> ().isPlaying)
+										GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
 								}
 
 							}
@@ -693,10 +703,12 @@ public class FastFoodDrag : MonoBehaviour
 								// The same parity rule as sb1 applies to the yellow sauce layers.
 								if (FindObjectOfType<FastFoodCharacterManager> ().customerCounter % 2 == 0) {
 									GameObject.Find ("h_yellow").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 1f);
-									GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
+									if (!GameObject.Find ("s_collide").GetComponent<AudioSource> ().isPlaying)
+										GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
 								} else if (FindObjectOfType<FastFoodCharacterManager> ().customerCounter % 2 != 0) {
 										GameObject.Find ("z_yellow").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 1f);
-									GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
+									if (!GameObject.Find ("s_collide").GetComponent<AudioSource> ().isPlaying)
+										GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
 								}
 							}
 						}
@@ -719,7 +731,8 @@ public class FastFoodDrag : MonoBehaviour
 								// held.
 								gameObject.transform.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 0f);
 								GameObject.Find ("h_hotdog").transform.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1, 1f);
-									GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
+									if (!GameObject.Find ("s_collide").GetComponent<AudioSource> ().isPlaying)
+										GameObject.Find ("s_collide").GetComponent<AudioSource> ().Play ();
 									print ("meatball");
 							}
 						}
@@ -743,5 +756,10 @@ public class FastFoodDrag : MonoBehaviour
 			// Runs after ActionUpEvent listeners, so any position they set is overwritten here.
 			gameObject.transform.position = GameManager.Instance.oldPos;
 
+		}
+
+		void OnDestroy()
+		{
+			Cursor.visible = true;
 		}
 }

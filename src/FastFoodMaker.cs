@@ -232,8 +232,7 @@ public class FastFoodMaker : MonoBehaviour {
 
   }
   void more() {
-    Time.timeScale = 1f;
-    // Opens the developer's store page. timeScale is reset here even though no scene loads.
+    // Opens the developer's store page. No scene loads, so timeScale stays as it is.
     Application.OpenURL("https://play.google.com/store/apps/dev?id=1234567890123456789");
   }
   void home() {

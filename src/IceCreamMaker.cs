@@ -65,9 +65,9 @@ public class IceCreamMaker : MonoBehaviour
             StartCoroutine(waitToHalt());
             resetHeart();
         }
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // Escape loads the scene one build index below the current one.
+            // Escape loads the scene one build index below the current one, once a press.
             Application.LoadLevel(Application.loadedLevel - 1);
         }
     }

@@ -53,6 +53,7 @@ public class IcecreamCharacterManager : MonoBehaviour
 		indexDryFruit = Random.Range (0,2);
 		indexGlass = Random.Range (0,4);
 		indexSprinkleBerry = Random.Range (0,2);
+		indexVafor = Random.Range (0,2);
 
 		StartCoroutine(waitForIntrgaration(index));
 		customerCounter++;
@@ -92,6 +93,8 @@ public class IcecreamCharacterManager : MonoBehaviour
 	public void CharControll()
 	{
 		print (" lajkhckjan "+oChar);
+		// The served customer's bar stops draining, so resetValue's refill stays.
+		GameObject.Find (oChar).transform.GetChild (2).GetChild (0).DOKill ();
 		// A served customer leaves to x 7 over 2 seconds. The oncomplete callback then starts the
 		// next customer through charFeature.
 		iTween.MoveTo (GameObject.Find (oChar), iTween.Hash ("x", 7, "time", 2, "oncomplete", "charFeature", "oncompletetarget", gameObject));
@@ -148,7 +151,7 @@ public class IcecreamCharacterManager : MonoBehaviour
 			}
 			if(oChar == "char4")
 			{
-				GameObject.Find (oChar).transform.GetComponent<tk2dSprite> ().SetSprite ("c.3.3");
+				GameObject.Find (oChar).transform.GetComponent<tk2dSprite> ().SetSprite ("c.4.3");
 			}
 		}
 		if (GameObject.Find (oChar).transform.GetChild(2).GetChild(0).transform.localScale.x > 0.4f) 
@@ -167,7 +170,7 @@ public class IcecreamCharacterManager : MonoBehaviour
 			}
 			if(oChar == "char4")
 			{
-				GameObject.Find (oChar).transform.GetComponent<tk2dSprite> ().SetSprite ("c.3.2");
+				GameObject.Find (oChar).transform.GetComponent<tk2dSprite> ().SetSprite ("c.4.2");
 			}
 		}
 		// When the patience bar is empty the customer walks off to x 6 over 2 seconds, and iTween

@@ -177,4 +177,9 @@ public class IcecreamDrag : MonoBehaviour
 			ActionUpEvent();
 		gameObject.transform.position = GameManager.Instance.oldPos;
 	}
+	void OnDestroy()
+	{
+		// A serve or a miss ends the drag by removing this component, and then no OnMouseUp comes.
+		Cursor.visible = true;
+	}
 }

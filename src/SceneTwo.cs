@@ -9,7 +9,7 @@ public class SceneTwo : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Escape loads the previous build index, so this depends on the scene order in the
 			// build settings.

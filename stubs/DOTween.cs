@@ -31,8 +31,15 @@ namespace DG.Tweening
 		static Tweener Run(Transform target, float duration, Action<float> apply)
 		{
 			Engine.Motion m = new Engine.Motion { target = target, duration = duration, apply = apply, ease = p => 1 - (1 - p) * (1 - p) };
+			m.tag = new Tweener { motion = m };
 			Engine.motions.Add(m);
-			return new Tweener { motion = m };
+			return (Tweener)m.tag;
+		}
+
+		/// <summary>Stops the tweens of this library running on the target where they are.</summary>
+		public static int DOKill(this Component target)
+		{
+			return Engine.motions.RemoveAll(m => m.target == target.transform && m.tag is Tweener);
 		}
 
 		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)

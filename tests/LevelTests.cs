@@ -3,11 +3,12 @@ using Xunit;
 
 public class LevelTests : Play
 {
-	void BrewAndServeCoffee()
+	/// <summary>A creamShift of 1 or 2 taps another cream than the order's.</summary>
+	void BrewAndServeCoffee(int creamShift = 0)
 	{
 		CoffeeCharacterManager order = Script<CoffeeCharacterManager>();
 		Run("drag demoCup -3 0", "wait 1.5", "tap " + (order.oCoffee == "coffee-seed" ? "coffeSeed" : "cardmomSeed"), "wait 0.6", "tap machineBtn", "wait 6.2");
-		Run("tap cream" + (4 - (order.oCream[10] - '0')), "tap " + order.oFruit + "Btn", "tap " + (order.oOther == "nut" ? "nutBtn" : "sprinkleBtn"), "tap cup" + order.oCup[4], "wait 0.3", "drag demoCup 3 2");
+		Run("tap cream" + ((3 - (order.oCream[10] - '0') + creamShift) % 3 + 1), "tap " + order.oFruit + "Btn", "tap " + (order.oOther == "nut" ? "nutBtn" : "sprinkleBtn"), "tap cup" + order.oCup[4], "wait 0.3", "drag demoCup 3 2");
 	}
 
 	[Fact]
@@ -23,15 +24,30 @@ public class LevelTests : Play
 			Assert.Equal(1.088f, Position(Script<CoffeeCharacterManager>().oChar).x, 3);
 			for (int customer = 2; customer <= 3; customer++)
 			{
+				string served = Script<CoffeeCharacterManager>().oChar;
 				BrewAndServeCoffee();
 				Assert.Equal(1, Alpha("coin"));
 				Assert.Equal(0, GameManager.Instance.coffeeHeart);
-				Run("tap coin", "wait 3.6");
+				Run("tap coin", "wait 2.5");
+				Assert.InRange(GameObject.Find(served).transform.GetChild(2).GetChild(0).localScale.x, 0.95f, 1);
+				Run("wait 1.1");
 				Assert.Equal(customer + "/20", Text("customerText"));
 			}
 		}
 		Assert.Equal(400, Coins);
 		Assert.Equal("400", Text("coinText"));
+	}
+
+	[Fact]
+	public void AGreenTeaWithAWrongCreamIsAMiss()
+	{
+		do
+			Run("load coffee");
+		while (Script<CoffeeCharacterManager>().oCoffee != "cardamom-seed");
+		Run("wait 1.6");
+		BrewAndServeCoffee(1);
+		Assert.Equal(0, Alpha("coin"));
+		Assert.Equal(1, GameManager.Instance.coffeeHeart);
 	}
 
 	[Fact]
@@ -42,6 +58,7 @@ public class LevelTests : Play
 		{
 			Run("drag demoCup 1.7 1.1", "wait 1.1");
 			Assert.Equal(miss == 1 ? 1 : 0, Alpha("heart" + System.Math.Max(miss - 1, 1)));
+			Assert.True(Cursor.visible);
 		}
 		Assert.Equal(10, Position("D_bg").y);
 		Run("drag demoCup 1.7 1.1", "wait 1.1");
@@ -65,13 +82,16 @@ public class LevelTests : Play
 	[Fact]
 	public void AnUnservedCustomerLosesPatienceAndLeaves()
 	{
-		Run("load coffee", "wait 1.6");
+		do
+			Run("load coffee");
+		while (Script<CoffeeCharacterManager>().oChar != "char4");
+		Run("wait 1.6");
 		string customer = Script<CoffeeCharacterManager>().oChar;
 		Run("wait 14.4");
 		Assert.Equal(0.5f, GameObject.Find(customer).transform.GetChild(2).GetChild(0).localScale.x, 2);
-		Assert.EndsWith(".2", GameObject.Find(customer).GetComponent<tk2dSprite>().CurrentSprite.name);
+		Assert.Equal("c.4.2", GameObject.Find(customer).GetComponent<tk2dSprite>().CurrentSprite.name);
 		Run("wait 7");
-		Assert.EndsWith(".3", GameObject.Find(customer).GetComponent<tk2dSprite>().CurrentSprite.name);
+		Assert.Equal("c.4.3", GameObject.Find(customer).GetComponent<tk2dSprite>().CurrentSprite.name);
 		Run("wait 10.6");
 		Assert.Equal(6, Position(customer).x);
 		Assert.Equal("2/20", Text("customerText"));
@@ -117,6 +137,7 @@ public class LevelTests : Play
 		{
 			Run("drag Glass1 2.1 0.1", "wait 1.1");
 			Assert.Equal(0, Alpha("heart" + miss));
+			Assert.True(Cursor.visible);
 		}
 		Run("wait 1");
 		Assert.Equal(0, Position("D_bg").y);
@@ -135,9 +156,12 @@ public class LevelTests : Play
 	{
 		Run("load icecream", "wait 1.6");
 		IcecreamCharacterManager order = Script<IcecreamCharacterManager>();
+		string served = System.Array.Find(new[] { "char1", "char2", "char3", "char4" }, c => Position(c).x < 5);
 		Scoop(order.oIceCream.Split('-')[0], order.oGlass[5]);
 		Assert.Equal(1, Alpha("coinBtn"));
-		Run("tap coinBtn", "wait 3.6");
+		Run("tap coinBtn", "wait 2.5");
+		Assert.InRange(GameObject.Find(served).transform.GetChild(2).GetChild(0).localScale.x, 0.95f, 1);
+		Run("wait 1.1");
 		Assert.Equal(100, Coins);
 		Assert.Equal("2/20", Text("customerText"));
 	}
@@ -153,6 +177,7 @@ public class LevelTests : Play
 			if (miss > 1)
 				Run("wait 0.6", "drag upper 5.1 0");
 			Assert.Equal(0, Alpha("heart" + miss));
+			Assert.True(Cursor.visible);
 		}
 		Run("wait 1.1");
 		Assert.Equal(0, Position("D_bg").y);

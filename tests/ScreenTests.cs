@@ -24,6 +24,9 @@ public class ScreenTests : Play
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotNull(GameObject.Find("level1"));
 		Assert.True(GameObject.Find("bg").GetComponent<AudioSource>().isPlaying);
+		Run("key Escape");
+		Assert.Single(System.Array.FindAll(Object.FindObjectsOfType<Transform>(), t => t.name == "bg"));
+		Assert.True(GameObject.Find("bg").GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Fact]
@@ -70,7 +73,7 @@ public class ScreenTests : Play
 	{
 		foreach (string scene in new[] { "selection", "coffee", "fastfood", "icecream", "last" })
 		{
-			Run("load " + scene, "key Escape");
+			Run("load " + scene, "key Escape 0.1");
 			Assert.Equal(System.Array.IndexOf(Engine.scenes, scene) - 1, Application.loadedLevel);
 		}
 	}

@@ -70,10 +70,11 @@ namespace UnityEngine
 			Time.now = 0;
 		}
 
-		/// <summary>One frame: Starts, Updates, coroutines and invokes that are due, tweens, then
-		/// destroys and a scene load.</summary>
+		/// <summary>One frame with the keys held in it: Starts, Updates, coroutines and invokes that
+		/// are due, tweens, then destroys and a scene load.</summary>
 		public static void Frame(float seconds, params KeyCode[] held)
 		{
+			Input.before = Input.held;
 			Input.held = held;
 			frame++;
 			realtime += seconds;
@@ -94,7 +95,6 @@ namespace UnityEngine
 				if (motions.Contains(m))
 					Step(m, seconds * Time.timeScale);
 			EndFrame();
-			Input.held = new KeyCode[0];
 		}
 
 		/// <summary>Loads a scene now: every object not kept goes, the scene is built and started.</summary>
@@ -186,7 +186,7 @@ namespace UnityEngine
 				else
 				{
 					((Component)o).gameObject.components.Remove((Component)o);
-					o.destroyed = true;
+					Gone((Component)o);
 				}
 			}
 			doomed.Clear();
@@ -205,8 +205,16 @@ namespace UnityEngine
 				Remove(child.gameObject);
 			go.destroyed = true;
 			foreach (Component c in go.components)
-				c.destroyed = true;
+				Gone(c);
 			objects.Remove(go);
+		}
+
+		/// <summary>A script hears OnDestroy as it goes, once.</summary>
+		static void Gone(Component c)
+		{
+			if (c is MonoBehaviour && !c.destroyed)
+				((MonoBehaviour)c).Call("OnDestroy");
+			c.destroyed = true;
 		}
 	}
 
@@ -231,6 +239,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static KeyCode[] held = new KeyCode[0];
+		internal static KeyCode[] before = new KeyCode[0];
 
 		/// <summary>Set by the host; the camera maps it 1:1 to world units.</summary>
 		public static Vector3 mousePosition;
@@ -238,6 +247,12 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key)
 		{
 			return held.Contains(key);
+		}
+
+		/// <summary>True in the first frame of a press only.</summary>
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return held.Contains(key) && !before.Contains(key);
 		}
 	}
 
